@@ -1,0 +1,108 @@
+using ValdeRa.VelneNix.Components;
+using ValdeRa.VelneNix.Components.Actions;
+using ValdeRa.VelneNix.Components.Feedback;
+using ValdeRa.VelneNix.Components.Inputs;
+using ValdeRa.VelneNix.Components.Layout;
+using ValdeRa.VelneNix.Components.Surfaces;
+using ValdeRa.VelneNix.Components.Typography;
+using ValdeRa.VelneNix.Demo.DemoComponents;
+using Microsoft.AspNetCore.Components.Forms;
+using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Web;
+using Microsoft.Extensions.Localization;
+using ValdeRa.VelneNix.Demo.Localization;
+
+namespace ValdeRa.VelneNix.Demo.Pages.Components
+{
+    [Route("/demo/velnenix/stack")]
+    public partial class StackPage
+    {
+        /// <summary>
+        /// Snippet text only. Gap values are plain integers in the displayed markup.
+        /// </summary>
+        [Inject] private IStringLocalizer<VelneNixDemoResource> L { get; set; } = default!;
+        /// <summary>
+        /// The same two items in both directions, so only the layout changes.
+        /// </summary>
+        private const string directionCode = @"<SbStack Direction=""SbStackDirection.Column"" Gap=""3"">
+    <SbPaper Class=""p-3"">Item 1</SbPaper>
+    <SbPaper Class=""p-3"">Item 2</SbPaper>
+</SbStack>
+<SbStack Direction=""SbStackDirection.Row"" Gap=""3"">
+    <SbPaper Class=""p-3"">Item 1</SbPaper>
+    <SbPaper Class=""p-3"">Item 2</SbPaper>
+</SbStack>";
+
+        private const string alignCode = @"<SbStack Direction=""SbStackDirection.Row"" 
+          Align=""SbStackAlign.Start"" 
+          Justify=""SbStackJustify.SpaceBetween"">
+    <SbPaper Class=""p-3"">Start</SbPaper>
+    <SbPaper Class=""p-3"">End</SbPaper>
+</SbStack>";
+
+        /// <summary>
+        /// Gap 1 and Gap 6 sit side by side to show the range of spacing.
+        /// </summary>
+        private const string gapCode = @"<SbStack Direction=""SbStackDirection.Row"" Gap=""1"">
+    <SbPaper Class=""p-3"">Gap 1</SbPaper>
+    <SbPaper Class=""p-3"">Gap 1</SbPaper>
+</SbStack>
+
+<SbStack Direction=""SbStackDirection.Row"" Gap=""6"">
+    <SbPaper Class=""p-3"">Gap 6</SbPaper>
+    <SbPaper Class=""p-3"">Gap 6</SbPaper>
+</SbStack>";
+
+        /// <summary>
+        /// Six p-4 items are enough to overflow one row in a narrow container, which makes the
+        /// wrapping visible.
+        /// </summary>
+        private const string wrapCode = @"<SbStack Direction=""SbStackDirection.Row"" 
+          Wrap=""SbStackWrap.Wrap"" 
+          Gap=""3"">
+    <SbPaper Class=""p-4"">1</SbPaper>
+    <SbPaper Class=""p-4"">2</SbPaper>
+    <SbPaper Class=""p-4"">3</SbPaper>
+    <SbPaper Class=""p-4"">4</SbPaper>
+    <SbPaper Class=""p-4"">5</SbPaper>
+    <SbPaper Class=""p-4"">6</SbPaper>
+</SbStack>";
+
+        /// <summary>
+        /// ColumnResponsive stacks items on small screens and lays them in a row on wider ones, as
+        /// the item texts state.
+        /// </summary>
+        private const string responsiveCode = @"<SbStack Direction=""SbStackDirection.ColumnResponsive"" Gap=""3"">
+    <SbPaper Class=""p-3"">Stacked on mobile</SbPaper>
+    <SbPaper Class=""p-3"">Row on desktop</SbPaper>
+</SbStack>";
+
+        /// <summary>
+        /// Nesting stacks combines a SpaceBetween row with a button row inside one column.
+        /// </summary>
+        private const string mixedCode = @"<SbStack Direction=""SbStackDirection.Column"" Gap=""4"">
+    <SbStack Direction=""SbStackDirection.Row"" 
+              Justify=""SbStackJustify.SpaceBetween"">
+        <SbText>Left</SbText>
+        <SbText>Right</SbText>
+    </SbStack>
+
+    <SbStack Direction=""SbStackDirection.Row"" Gap=""2"">
+        <SbButton>Save</SbButton>
+        <SbButton Variant=""SbButtonVariant.Outline"">Cancel</SbButton>
+    </SbStack>
+</SbStack>";
+
+        /// <summary>
+        /// flex-1 on every child, together with w-full on the stack, gives the three papers equal
+        /// thirds.
+        /// </summary>
+        private const string equalColCode = @"<SbStack Direction=""SbStackDirection.Row"" 
+          Gap=""4"" 
+          Class=""w-full"">
+    <SbPaper Class=""p-4 flex-1"">Equal width</SbPaper>
+    <SbPaper Class=""p-4 flex-1"">Equal width</SbPaper>
+    <SbPaper Class=""p-4 flex-1"">Equal width</SbPaper>
+</SbStack>";
+    }
+}
