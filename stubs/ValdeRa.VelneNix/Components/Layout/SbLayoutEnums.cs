@@ -1,0 +1,24 @@
+// Stand-in for the component library's layout enums.
+namespace ValdeRa.VelneNix.Components.Layout;
+
+public enum SbStackDirection
+{
+    Row,
+    Horizontal = Row,
+    Column
+}
+
+public enum SbAlign
+{
+    Start,
+    Center,
+    End
+}
+
+public enum SbJustify
+{
+    Start,
+    Center,
+    End,
+    SpaceBetween
+}

@@ -1,0 +1,49 @@
+// Stand-in for the component library's shared enums.
+namespace ValdeRa.VelneNix.Components;
+
+public enum SbColor
+{
+    Default,
+    Primary,
+    Secondary,
+    Success,
+    Warning,
+    Danger,
+    Error = Danger,
+    Info,
+    Muted,
+    Gray,
+    Neutral = Gray,
+    Surface,
+    OnSurfaceVariant
+}
+
+public enum SbSize
+{
+    Xs,
+    Sm,
+    Small = Sm,
+    Md,
+    Medium = Md,
+    Lg,
+    Large = Lg,
+    Xl,
+    ExtraLarge = Xl,
+    Xxl
+}
+
+public enum SbOrientation
+{
+    Horizontal,
+    Vertical
+}
+
+/// <summary>Helpers turning enum values into the stand-in's CSS class parts.</summary>
+public static class SbCss
+{
+    public static string Name(Enum value) => value.ToString().ToLowerInvariant();
+
+    /// <summary>Joins the non-empty class names with spaces.</summary>
+    public static string Join(params string?[] classes) =>
+        string.Join(" ", classes.Where(c => !string.IsNullOrWhiteSpace(c)));
+}

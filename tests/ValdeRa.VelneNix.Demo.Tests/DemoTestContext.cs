@@ -1,0 +1,23 @@
+using Bunit;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using Volo.Abp;
+
+namespace ValdeRa.VelneNix.Demo.Tests;
+
+/// <summary>
+/// A bUnit context holding the services that VelneNixDemoModule configures, as the host loads it,
+/// with an HttpClient that reaches the running host (for the docs files).
+/// </summary>
+public class DemoTestContext : BunitContext
+{
+    public DemoTestContext(HostFactory? host = null)
+    {
+        Services.AddSingleton<IConfiguration>(new ConfigurationBuilder()
+            .AddInMemoryCollection(new Dictionary<string, string?> { ["Abp:Telemetry:IsEnabled"] = "false" })
+            .Build());
+        Services.AddSingleton(host?.CreateClient() ?? new HttpClient());
+        var application = Services.AddApplication<VelneNixDemoModule>();
+        application.Initialize(Services);
+    }
+}
