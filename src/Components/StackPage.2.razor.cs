@@ -12,8 +12,7 @@ using ValdeRa.VelneNix.Components.Typography;
 using ValdeRa.VelneNix.Demo.DemoComponents;
 using ValdeRa.VelneNix.Demo.Localization;
 
-[Route("/demo/velnenix/stack")]
-public class StackPage : ComponentBase
+public partial class StackPage : ComponentBase
 {
     /// <summary>
     /// These whitespace strings are emitted as markup between rendered items. Between inline
@@ -30,9 +29,6 @@ public class StackPage : ComponentBase
     /// alignment would all look the same.
     /// </summary>
     private const string TallExampleBoxStyle = "height: 80px; background: var(--sb-color-surface-variant); padding: var(--sb-space-2);";
-
-    [Inject]
-    private IStringLocalizer<VelneNixDemoResource> L { get; set; }
 
     /// <summary>
     /// These sample strings are only shown as source text and are never rendered. They must be kept

@@ -33,40 +33,6 @@ namespace ValdeRa.VelneNix.Demo.Pages.Components
     <SbPaper Class=""p-3"">Item 2</SbPaper>
 </SbStack>";
 
-        private const string alignCode = @"<SbStack Direction=""SbStackDirection.Row"" 
-          Align=""SbStackAlign.Start"" 
-          Justify=""SbStackJustify.SpaceBetween"">
-    <SbPaper Class=""p-3"">Start</SbPaper>
-    <SbPaper Class=""p-3"">End</SbPaper>
-</SbStack>";
-
-        /// <summary>
-        /// Gap 1 and Gap 6 sit side by side to show the range of spacing.
-        /// </summary>
-        private const string gapCode = @"<SbStack Direction=""SbStackDirection.Row"" Gap=""1"">
-    <SbPaper Class=""p-3"">Gap 1</SbPaper>
-    <SbPaper Class=""p-3"">Gap 1</SbPaper>
-</SbStack>
-
-<SbStack Direction=""SbStackDirection.Row"" Gap=""6"">
-    <SbPaper Class=""p-3"">Gap 6</SbPaper>
-    <SbPaper Class=""p-3"">Gap 6</SbPaper>
-</SbStack>";
-
-        /// <summary>
-        /// Six p-4 items are enough to overflow one row in a narrow container, which makes the
-        /// wrapping visible.
-        /// </summary>
-        private const string wrapCode = @"<SbStack Direction=""SbStackDirection.Row"" 
-          Wrap=""SbStackWrap.Wrap"" 
-          Gap=""3"">
-    <SbPaper Class=""p-4"">1</SbPaper>
-    <SbPaper Class=""p-4"">2</SbPaper>
-    <SbPaper Class=""p-4"">3</SbPaper>
-    <SbPaper Class=""p-4"">4</SbPaper>
-    <SbPaper Class=""p-4"">5</SbPaper>
-    <SbPaper Class=""p-4"">6</SbPaper>
-</SbStack>";
 
         /// <summary>
         /// ColumnResponsive stacks items on small screens and lays them in a row on wider ones, as

@@ -1,4 +1,6 @@
+using AngleSharp.Dom;
 using Bunit;
+using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Volo.Abp;
@@ -20,4 +22,11 @@ public class DemoTestContext : BunitContext
         var application = Services.AddApplication<VelneNixDemoModule>();
         application.Initialize(Services);
     }
+}
+
+public static class RenderedPageExtensions
+{
+    /// <summary>The page's DemoSection with the given title.</summary>
+    public static IElement Section<TPage>(this IRenderedComponent<TPage> cut, string title) where TPage : IComponent =>
+        cut.FindAll(".demo-section").Single(s => s.QuerySelector("h2")?.TextContent == title);
 }

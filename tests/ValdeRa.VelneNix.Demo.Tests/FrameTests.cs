@@ -47,17 +47,17 @@ public class FrameTests : IClassFixture<HostFactory>
     }
 
     [Fact]
-    public void Button_page_counts_clicks_and_loads_its_docs()
+    public async Task Button_page_counts_clicks_and_loads_its_docs()
     {
         using var ctx = new DemoTestContext(host);
         var cut = ctx.Render<ButtonPage>();
         var clickMe = cut.FindAll("button").Single(b => b.TextContent.Trim() == "Click me");
         Assert.Contains("Not clicked yet.", cut.Markup);
 
-        clickMe.Click();
-        cut.FindAll("button").Single(b => b.TextContent.Trim() == "Click me").Click();
+        await clickMe.ClickAsync(new());
+        await cut.FindAll("button").Single(b => b.TextContent.Trim() == "Click me").ClickAsync(new());
 
-        cut.WaitForAssertion(() => Assert.Contains("Clicked 2 times.", cut.Markup));
+        Assert.Contains("Clicked 2 times.", cut.Markup);
         cut.WaitForAssertion(() => Assert.Equal("SbButton", cut.Find(".demo-docs-block__content h1").TextContent));
     }
 
@@ -75,19 +75,19 @@ public class FrameTests : IClassFixture<HostFactory>
     }
 
     [Fact]
-    public void Demo_section_switches_to_its_source_and_back()
+    public async Task Demo_section_switches_to_its_source_and_back()
     {
         using var ctx = new DemoTestContext();
         var cut = ctx.Render<ButtonPage>();
         var section = () => cut.FindAll(".demo-section")[0];
 
-        section().QuerySelectorAll(".demo-section__tab")[1].Click();
+        await section().QuerySelectorAll(".demo-section__tab")[1].ClickAsync(new());
 
         Assert.Contains("<SbButton Variant=\"SbButtonVariant.Solid\">Solid</SbButton>", section().QuerySelector(".demo-section__source code")!.TextContent);
         Assert.Null(section().QuerySelector(".demo-section__example"));
         Assert.Contains("demo-section__tab--active", section().QuerySelectorAll(".demo-section__tab")[1].ClassName);
 
-        section().QuerySelectorAll(".demo-section__tab")[0].Click();
+        await section().QuerySelectorAll(".demo-section__tab")[0].ClickAsync(new());
 
         Assert.NotNull(section().QuerySelector(".demo-section__example button"));
     }

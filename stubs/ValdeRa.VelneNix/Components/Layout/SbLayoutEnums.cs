@@ -22,3 +22,22 @@ public enum SbJustify
     End,
     SpaceBetween
 }
+
+public enum SbContainerMaxWidth
+{
+    Sm,
+    Md,
+    Lg,
+    Xl,
+    Xxl,
+    Fluid
+}
+
+public enum SbSpacerSize
+{
+    ExtraSmall,
+    Small,
+    Medium,
+    Large,
+    ExtraLarge
+}
