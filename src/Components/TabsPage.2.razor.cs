@@ -15,12 +15,8 @@ using ValdeRa.VelneNix.Demo.DemoComponents;
 
 namespace ValdeRa.VelneNix.Demo.Pages.Components
 {
-    [Route("/demo/velnenix/tabs")]
-    public class TabsPage : ComponentBase
+    public partial class TabsPage : ComponentBase
     {
-        [Inject]
-        private IStringLocalizer<VelneNixDemoResource> L { get; set; }
-
         /// <summary>
         /// This field is shared by the controlled example's tabs, its three buttons and its
         /// caption. It starts at 0, the first tab.

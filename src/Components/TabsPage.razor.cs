@@ -1,5 +1,4 @@
 using ValdeRa.VelneNix.Components;
-using ValdeRa.VelneNix.Components.Layout.Tab;
 using ValdeRa.VelneNix.Components.Surfaces;
 using ValdeRa.VelneNix.Components.Typography;
 using ValdeRa.VelneNix.Demo.DemoComponents;

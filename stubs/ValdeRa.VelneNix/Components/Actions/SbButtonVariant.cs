@@ -12,3 +12,10 @@ public enum SbButtonVariant
     Text = Ghost,
     Link
 }
+
+public enum SbLinkUnderline
+{
+    Always,
+    Hover,
+    None
+}
