@@ -17,7 +17,7 @@ namespace ValdeRa.VelneNix.Demo.Pages.Components;
 /// that points at it.
 /// </summary>
 [Route("/demo/velnenix/progress")]
-public class ProgressPage : ComponentBase
+public partial class ProgressPage : ComponentBase
 {
     /// <summary>
     /// Blazor fills injected properties before the first render, so `default!` only silences the

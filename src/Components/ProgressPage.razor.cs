@@ -11,14 +11,12 @@ using ValdeRa.VelneNix.Demo.Localization;
 
 namespace ValdeRa.VelneNix.Demo.Pages.Components
 {
-    [Route("/demo/velnenix/progress")]
     public partial class ProgressPage
     {
         /// <summary>
         /// The constants below are display text for the markup part of this partial class. Doubled
         /// quotes inside @"" verbatim strings render as single quotes.
         /// </summary>
-        [Inject] private IStringLocalizer<VelneNixDemoResource> L { get; set; } = default!;
         /// <summary>
         /// All four bars share Value 60, so only the colour differs between them.
         /// </summary>
@@ -42,10 +40,5 @@ namespace ValdeRa.VelneNix.Demo.Pages.Components
 <SbCircularProgress Value=""45"" Color=""SbColor.Warning"" />
 <SbCircularProgress Value=""45"" Color=""SbColor.Error"" />";
 
-        /// <summary>
-        /// Indeterminate examples set no Value, since the bar shows no fixed progress.
-        /// </summary>
-        private const string indeterminateCode = @"<SbLinearProgress Indeterminate=""true"" />
-<SbCircularProgress Indeterminate=""true"" Size=""SbSize.Md"" />";
     }
 }

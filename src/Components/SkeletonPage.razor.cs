@@ -11,14 +11,12 @@ using ValdeRa.VelneNix.Demo.Localization;
 
 namespace ValdeRa.VelneNix.Demo.Pages.Components
 {
-    [Route("/demo/velnenix/skeleton")]
     public partial class SkeletonPage
     {
         /// <summary>
         /// The snippets are display text only, so a parameter rename in the library is not caught
         /// here.
         /// </summary>
-        [Inject] private IStringLocalizer<VelneNixDemoResource> L { get; set; } = default!;
         /// <summary>
         /// The circular variant gives only a Width, so its height comes from the component.
         /// </summary>
@@ -35,16 +33,5 @@ namespace ValdeRa.VelneNix.Demo.Pages.Components
         private const string animationCode = @"<SbSkeleton Animation=""SbSkeletonAnim.Pulse"" />
 <SbSkeleton Animation=""SbSkeletonAnim.None"" />";
 
-        /// <summary>
-        /// Shows a composite placeholder for an avatar with two lines of text. The widths 120px and
-        /// 80px mimic a name and a subtitle.
-        /// </summary>
-        private const string cardCode = @"<SbDiv Class=""flex gap-4 items-center"">
-    <SbSkeleton Variant=""SbSkeletonVariant.Circular"" Width=""48px"" />
-    <SbBlock Class=""flex-1"">
-        <SbSkeleton Variant=""SbSkeletonVariant.Text"" Width=""120px"" Class=""mb-2"" />
-        <SbSkeleton Variant=""SbSkeletonVariant.Text"" Width=""80px"" />
-    </SbBlock>
-</SbDiv>";
     }
 }

@@ -41,9 +41,19 @@ public enum SbOrientation
 /// <summary>Helpers turning enum values into the stand-in's CSS class parts.</summary>
 public static class SbCss
 {
-    public static string Name(Enum value) => value.ToString().ToLowerInvariant();
+    /// <summary>The lower-case name of the value; of two names for one value, the one declared first.</summary>
+    public static string Name(Enum value) =>
+        value.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static)
+            .First(field => field.GetValue(null)!.Equals(value)).Name.ToLowerInvariant();
 
     /// <summary>Joins the non-empty class names with spaces.</summary>
     public static string Join(params string?[] classes) =>
         string.Join(" ", classes.Where(c => !string.IsNullOrWhiteSpace(c)));
+}
+
+public enum SbPosition
+{
+    BottomStart,
+    Bottom,
+    BottomEnd
 }

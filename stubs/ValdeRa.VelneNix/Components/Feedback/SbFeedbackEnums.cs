@@ -9,3 +9,47 @@ public enum SbAlertSeverity
     Danger,
     Error = Danger
 }
+
+public enum SbBannerSeverity
+{
+    Info,
+    Success,
+    Warning,
+    Error
+}
+
+public enum SbToastSeverity
+{
+    Info,
+    Success,
+    Warning,
+    Error
+}
+
+public enum SbSnackbarSeverity
+{
+    Info,
+    Success,
+    Warning,
+    Error
+}
+
+public enum SbProgressType
+{
+    Linear,
+    Circular
+}
+
+public enum SbSpinnerType
+{
+    Circle,
+    Bubbles,
+    Ring
+}
+
+public enum SbSkeletonVariant
+{
+    Text,
+    Circular,
+    Rectangular
+}
