@@ -14,7 +14,7 @@ using ValdeRa.VelneNix.Demo.Localization;
 namespace ValdeRa.VelneNix.Demo.Pages.Components;
 
 [Route("/demo/velnenix/tooltip")]
-public class TooltipPage : ComponentBase
+public partial class TooltipPage : ComponentBase
 {
     [Inject] private IStringLocalizer<VelneNixDemoResource> L { get; set; } = default!;
 

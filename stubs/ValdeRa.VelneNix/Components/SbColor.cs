@@ -57,3 +57,15 @@ public enum SbPosition
     Bottom,
     BottomEnd
 }
+
+public enum SbPlacement
+{
+    Top,
+    TopStart,
+    TopEnd,
+    Bottom,
+    BottomStart,
+    BottomEnd,
+    Start,
+    End
+}
