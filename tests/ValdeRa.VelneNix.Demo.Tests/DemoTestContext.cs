@@ -15,6 +15,8 @@ public class DemoTestContext : BunitContext
 {
     public DemoTestContext(HostFactory? host = null)
     {
+        // The browser's side of the editors is not here: their script calls answer with defaults.
+        JSInterop.Mode = JSRuntimeMode.Loose;
         Services.AddSingleton<IConfiguration>(new ConfigurationBuilder()
             .AddInMemoryCollection(new Dictionary<string, string?> { ["Abp:Telemetry:IsEnabled"] = "false" })
             .Build());
