@@ -18,6 +18,7 @@ var abpApplication = builder.Services.AddApplication<VelneNixDemoModule>();
 var app = builder.Build();
 abpApplication.Initialize(app.Services);
 
+app.UseRequestLocalization("en-US");
 app.UseStatusCodePagesWithReExecute("/not-found", createScopeForStatusCodePages: true);
 app.UseAntiforgery();
 app.MapStaticAssets();

@@ -17,6 +17,8 @@ public class DemoTestContext : BunitContext
     {
         // The browser's side of the editors is not here: their script calls answer with defaults.
         JSInterop.Mode = JSRuntimeMode.Loose;
+        // The host serves en-US, which formats the pages' dates and amounts.
+        System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
         Services.AddSingleton<IConfiguration>(new ConfigurationBuilder()
             .AddInMemoryCollection(new Dictionary<string, string?> { ["Abp:Telemetry:IsEnabled"] = "false" })
             .Build());
