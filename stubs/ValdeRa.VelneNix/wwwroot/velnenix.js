@@ -1,5 +1,5 @@
 // Stand-in for the component library's script: the browser side of the rich text and markdown
-// editors, loaded as a module through JS interop.
+// editors and of the data grid's CSV download, loaded as a module through JS interop.
 export function richTextInit(element, html, dotnet) {
     element.innerHTML = html || "";
     element.addEventListener("input", () => dotnet.invokeMethodAsync("OnContentChanged", element.innerHTML));
@@ -27,4 +27,15 @@ export function richTextExec(element, command) {
 
 export function textSelection(element) {
     return [element.selectionStart, element.selectionEnd];
+}
+
+export function downloadFile(fileName, content, contentType) {
+    const url = URL.createObjectURL(new Blob([content], { type: contentType }));
+    const link = document.createElement("a");
+    link.href = url;
+    link.download = fileName;
+    document.body.appendChild(link);
+    link.click();
+    link.remove();
+    URL.revokeObjectURL(url);
 }

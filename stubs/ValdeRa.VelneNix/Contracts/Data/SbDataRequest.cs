@@ -16,3 +16,14 @@ public record SbDataRequest(int PageIndex, int PageSize, IReadOnlyList<SbSortDes
 
 /// <summary>One page of items and the count of all items.</summary>
 public record SbDataResponse<T>(IReadOnlyList<T> Items, long TotalCount);
+
+public enum SbFilterOperator
+{
+    Equals,
+    Contains,
+    GreaterThanOrEqual,
+    LessThanOrEqual
+}
+
+/// <summary>One filter of a grid: the rows whose field compares to the value by the operator.</summary>
+public record SbFilter(string Field, SbFilterOperator Operator, object? Value);
