@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using ValdeRa.VelneNix.Components;
 using ValdeRa.VelneNix.Components.Actions;
 using ValdeRa.VelneNix.Components.DataDisplay;
-using ValdeRa.VelneNix.Components.DataDisplay.Table;
 using ValdeRa.VelneNix.Components.Feedback;
 using ValdeRa.VelneNix.Components.Layout;
 using ValdeRa.VelneNix.Components.Surfaces;
@@ -17,7 +16,6 @@ using ValdeRa.VelneNix.Demo.Localization;
 
 namespace ValdeRa.VelneNix.Demo.Pages.Components
 {
-    [Route("/demo/velnenix/table")]
     public partial class TablePage
     {
         [Inject] private IStringLocalizer<VelneNixDemoResource> L { get; set; } = default!;
