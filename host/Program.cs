@@ -5,6 +5,7 @@ using Microsoft.Extensions.Options;
 using ValdeRa.EvlarelAbp.UI.Routing;
 using ValdeRa.VelneNix.Demo;
 using ValdeRa.VelneNix.Demo.Host.Components;
+using ValdeRa.ZalnoLor;
 using Volo.Abp;
 
 var builder = WebApplication.CreateBuilder(args);
@@ -12,6 +13,11 @@ var builder = WebApplication.CreateBuilder(args);
 builder.WebHost.UseStaticWebAssets();
 
 builder.Services.AddRazorComponents().AddInteractiveServerComponents();
+// The demo has no sign-in: every visitor is anonymous, and pages that need a role show the
+// not-authorized view.
+builder.Services.AddAuthorization();
+builder.Services.AddCascadingAuthenticationState();
+builder.Services.AddZalnoLorUi();
 builder.Services.AddScoped(sp => new HttpClient { BaseAddress = new Uri(sp.GetRequiredService<NavigationManager>().BaseUri) });
 var abpApplication = builder.Services.AddApplication<VelneNixDemoModule>();
 
@@ -20,10 +26,14 @@ abpApplication.Initialize(app.Services);
 
 app.UseRequestLocalization("en-US");
 app.UseStatusCodePagesWithReExecute("/not-found", createScopeForStatusCodePages: true);
+app.UseAuthorization();
 app.UseAntiforgery();
 app.MapStaticAssets();
 app.MapGet("/", () => Results.Redirect("/demo/velnenix"));
+// The router decides what a page's [Authorize] allows (AuthorizeRouteView), so the endpoints
+// themselves let everyone through.
 app.MapRazorComponents<App>()
+    .AllowAnonymous()
     .AddInteractiveServerRenderMode()
     .AddAdditionalAssemblies(app.Services.GetRequiredService<IOptions<EvlarelAbpRouterOptions>>().Value.AdditionalAssemblies.ToArray());
 

@@ -3,6 +3,7 @@ using Bunit;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
+using ValdeRa.ZalnoLor;
 using Volo.Abp;
 
 namespace ValdeRa.VelneNix.Demo.Tests;
@@ -23,9 +24,13 @@ public class DemoTestContext : BunitContext
             .AddInMemoryCollection(new Dictionary<string, string?> { ["Abp:Telemetry:IsEnabled"] = "false" })
             .Build());
         Services.AddSingleton(host?.CreateClient() ?? new HttpClient());
+        Services.AddZalnoLorUi();
         var application = Services.AddApplication<VelneNixDemoModule>();
         application.Initialize(Services);
     }
+
+    /// <summary>The service as the rendered components get it.</summary>
+    public T Get<T>() where T : notnull => ((IServiceProvider)Services).GetRequiredService<T>();
 }
 
 public static class RenderedPageExtensions

@@ -36,6 +36,6 @@ public class PagesSmokeTests : IClassFixture<HostFactory>
         cut.WaitForAssertion(() => Assert.DoesNotContain("Loading documentation", cut.Markup));
         Assert.DoesNotContain("Could not load documentation", cut.Markup);
         Assert.DoesNotMatch(@"(Demo|Menu):[A-Z]", cut.Markup);
-        Assert.NotEmpty(cut.FindAll("h1"));
+        Assert.NotEmpty(cut.FindAll(".demo-layout__content > *"));
     }
 }
