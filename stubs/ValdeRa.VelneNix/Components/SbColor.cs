@@ -3,7 +3,6 @@ namespace ValdeRa.VelneNix.Components;
 
 public enum SbColor
 {
-    Default,
     Primary,
     Secondary,
     Success,
