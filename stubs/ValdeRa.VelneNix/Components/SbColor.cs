@@ -42,8 +42,10 @@ public static class SbCss
 {
     /// <summary>The lower-case name of the value; of two names for one value, the one declared first.</summary>
     public static string Name(Enum value) =>
-        value.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static)
-            .First(field => field.GetValue(null)!.Equals(value)).Name.ToLowerInvariant();
+        Names.GetOrAdd(value, v => v.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static)
+            .First(field => field.GetValue(null)!.Equals(v)).Name.ToLowerInvariant());
+
+    private static readonly System.Collections.Concurrent.ConcurrentDictionary<Enum, string> Names = new();
 
     /// <summary>Joins the non-empty class names with spaces.</summary>
     public static string Join(params string?[] classes) =>
