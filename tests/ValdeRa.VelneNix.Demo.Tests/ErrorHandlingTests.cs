@@ -57,14 +57,14 @@ public class ErrorHandlingTests : IClassFixture<HostFactory>
         var progress = ctx.Get<UiPageProgressService>();
 
         Button(cut, "Show 50% Progress").Click();
-        Assert.True(progress.Visible);
+        cut.WaitForAssertion(() => Assert.True(progress.Visible));
         Assert.Equal(50, progress.Value);
 
         await Button(cut, "Hide Progress").ClickAsync(new());
         Assert.False(progress.Visible);
 
         Button(cut, "Show Progress").Click();
-        Assert.True(progress.Visible);
+        cut.WaitForAssertion(() => Assert.True(progress.Visible));
         Assert.Null(progress.Value);
     }
 

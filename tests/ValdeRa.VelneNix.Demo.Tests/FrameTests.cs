@@ -58,7 +58,7 @@ public class FrameTests : IClassFixture<HostFactory>
         await cut.FindAll("button").Single(b => b.TextContent.Trim() == "Click me").ClickAsync(new());
 
         Assert.Contains("Clicked 2 times.", cut.Markup);
-        cut.WaitForAssertion(() => Assert.Equal("SbButton", cut.Find(".demo-docs-block__content h1").TextContent));
+        cut.WaitForAssertion(() => Assert.Equal("SbButton", cut.Find(".demo-docs-block__content h1").TextContent), TimeSpan.FromSeconds(10));
     }
 
     [Fact]
@@ -126,7 +126,7 @@ public class FrameTests : IClassFixture<HostFactory>
 
         var cut = ctx.Render<DocViewer>(p => p.Add(d => d.DocName, "NoSuchComponent"));
 
-        cut.WaitForAssertion(() => Assert.StartsWith("Could not load documentation: ", cut.Find(".demo-docs-block__scroll p").TextContent));
+        cut.WaitForAssertion(() => Assert.StartsWith("Could not load documentation: ", cut.Find(".demo-docs-block__scroll p").TextContent), TimeSpan.FromSeconds(10));
     }
 
     [Fact]

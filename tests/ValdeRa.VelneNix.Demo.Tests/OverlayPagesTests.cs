@@ -11,7 +11,10 @@ public class OverlayPagesTests
     private static Task Click(IElement section, string buttonText) =>
         section.QuerySelectorAll("button").Single(b => b.TextContent.Trim() == buttonText).ClickAsync(new());
 
-    /// <summary>Clicks a button whose handler waits for the user's answer, without waiting for it.</summary>
+    /// <summary>
+    /// Clicks a button whose handler waits for the user's answer, without waiting for it; the click
+    /// may still be queued behind another render, so callers wait for the dialog.
+    /// </summary>
     private static void Ask(IElement section, string buttonText) =>
         section.QuerySelectorAll("button").Single(b => b.TextContent.Trim() == buttonText).Click();
 
@@ -47,15 +50,18 @@ public class OverlayPagesTests
         var danger = () => cut.Section("Danger variant");
 
         Ask(basic(), "Show dialog");
+        cut.WaitForElement(".sb-confirm-dialog");
         await Click(basic(), "Confirm");
         Assert.Contains("You confirmed.", basic().QuerySelector(".sb-alert")!.TextContent);
 
         Ask(danger(), "Delete item");
+        cut.WaitForElement(".sb-confirm-dialog");
         Assert.NotNull(danger().QuerySelector(".sb-color-danger"));
         await Click(danger(), "Keep");
         Assert.Contains("The deletion was cancelled.", danger().QuerySelector(".sb-alert")!.TextContent);
 
         Ask(basic(), "Show dialog");
+        cut.WaitForElement(".sb-confirm-dialog");
         await basic().QuerySelector(".sb-overlay")!.ClickAsync(new());
         Assert.Contains("You cancelled.", basic().QuerySelector(".sb-alert")!.TextContent);
     }

@@ -33,7 +33,7 @@ public class PagesSmokeTests : IClassFixture<HostFactory>
 
         var cut = ctx.Render(b => { b.OpenComponent(0, page); b.CloseComponent(); });
 
-        cut.WaitForAssertion(() => Assert.DoesNotContain("Loading documentation", cut.Markup));
+        cut.WaitForAssertion(() => Assert.DoesNotContain("Loading documentation", cut.Markup), TimeSpan.FromSeconds(10));
         Assert.DoesNotContain("Could not load documentation", cut.Markup);
         Assert.DoesNotMatch(@"(Demo|Menu):[A-Z]", cut.Markup);
         Assert.NotEmpty(cut.FindAll(".demo-layout__content > *"));
