@@ -56,7 +56,7 @@ public class DataGridFeaturesTests
     }
 
     [Fact]
-    public async Task Inline_edit_saves_a_committed_cell_and_drops_a_cancelled_one()
+    public async Task Inline_edit_saves_a_committed_cell_drops_a_cancelled_one_and_keeps_the_page()
     {
         using var ctx = new DemoTestContext();
         var cut = ctx.Render<DataGridInlineEditPage>();
@@ -75,6 +75,11 @@ public class DataGridFeaturesTests
         await cut.FindAll(".sb-data-grid__cell--editable")[2].ClickAsync(new());
         await cut.Find(".sb-data-grid__editor").ChangeAsync(new() { Value = "123456" });
         Assert.Equal(123456m, Number(firstRow()[3]));
+
+        await cut.Find("[aria-label='Next page']").ClickAsync(new());
+        await cut.FindAll(".sb-data-grid__cell--editable")[0].ClickAsync(new());
+        await cut.Find(".sb-data-grid__editor").ChangeAsync(new() { Value = "Page Two" });
+        Assert.Equal("2", cut.Find("[aria-current=page]").TextContent);
     }
 
     [Fact]
