@@ -29,7 +29,6 @@ app.UseStatusCodePagesWithReExecute("/not-found", createScopeForStatusCodePages:
 app.UseAuthorization();
 app.UseAntiforgery();
 app.MapStaticAssets();
-app.MapGet("/", () => Results.Redirect("/demo/velnenix"));
 // The router decides what a page's [Authorize] allows (AuthorizeRouteView), so the endpoints
 // themselves let everyone through.
 app.MapRazorComponents<App>()
