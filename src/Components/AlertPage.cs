@@ -39,9 +39,14 @@ public class AlertPage : ComponentBase
         """;
 
     private string withTitleCode = """
-        <SbAlert Severity="SbAlertSeverity.Info" Title="Information">
-            This alert has a title above the message.
-        </SbAlert>
+        <SbStack Gap="3">
+            <SbAlert Severity="SbAlertSeverity.Info" Title="Information">
+                This alert has a title above the message.
+            </SbAlert>
+            <SbAlert Severity="SbAlertSeverity.Danger" Title="An error occurred">
+                The file could not be saved. Please try again.
+            </SbAlert>
+        </SbStack>
         """;
 
     private string dismissibleCodeBehind = """private bool _showAlert = true;""";
@@ -147,8 +152,6 @@ public class AlertPage : ComponentBase
             layout.AddComponentParameter(47, "SourceCode", withTitleCode);
             layout.AddAttribute(48, "ExampleContent", (RenderFragment)(example =>
             {
-                // The rendered example has a second, Danger alert that withTitleCode does not
-                // show, so the live output and the displayed source differ here.
                 example.OpenComponent<SbStack>(49);
                 example.AddComponentParameter(50, "Gap", 3);
                 example.AddAttribute(51, "ChildContent", (RenderFragment)(stack =>

@@ -24,15 +24,15 @@ public class CheckboxPage : ComponentBase
     private IStringLocalizer<VelneNixDemoResource> L { get; set; }
 
     /// <summary>
-    /// The initial item values (true, false, true) disagree with _selectAll and _indeterminate both
-    /// false; the partial state only appears after the first change runs UpdateSelectAllState.
+    /// The initial item values (true, false, true) check two of three items, so select-all starts
+    /// unchecked and indeterminate.
     /// </summary>
     private bool _checked;
     private bool _option1 = true;
     private bool _option2;
     private bool _option3 = true;
     private bool _selectAll;
-    private bool _indeterminate;
+    private bool _indeterminate = true;
     private bool _item1 = true;
     private bool _item2;
     private bool _item3 = true;
@@ -56,7 +56,7 @@ private bool _option3 = true;";
 </SbStack>";
 
     private string indeterminateCodeBehind =
-@"private bool _selectAll, _indeterminate;
+@"private bool _selectAll, _indeterminate = true;
 private bool _item1 = true, _item2 = false, _item3 = true;
 
 private void OnSelectAllChanged(bool value) {

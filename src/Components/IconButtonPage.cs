@@ -27,9 +27,17 @@ public class IconButtonPage : ComponentBase
     /// code that differs from the live demo.
     /// </summary>
     private string basicCode = """
-        <SbIconButton AriaLabel="Favorite">
-            <SbIcon Name="heart" />
-        </SbIconButton>
+        <SbStack Direction="SbStackDirection.Row" Gap="3">
+            <SbIconButton AriaLabel="Favorite">
+                <SbIcon Name="heart" />
+            </SbIconButton>
+            <SbIconButton AriaLabel="Star">
+                <SbIcon Name="star" />
+            </SbIconButton>
+            <SbIconButton AriaLabel="Bookmark">
+                <SbIcon Name="bookmark" />
+            </SbIconButton>
+        </SbStack>
         """;
 
     private string variantsCode = """

@@ -107,14 +107,17 @@ public partial class IconPage : ComponentBase
         // Disposing the old timer first means a second click within two seconds restarts the full
         // window, and an earlier timer cannot hide the newer toast.
         _toastTimer = new System.Timers.Timer(2000);
-        // Elapsed fires on a thread-pool thread, not the renderer's, so the re-render has to be
-        // queued through InvokeAsync.
-        _toastTimer.Elapsed += (s, e) =>
+        // Elapsed fires on a thread-pool thread, not the renderer's, so the change and the
+        // re-render are queued through InvokeAsync, where a timer replaced meanwhile hides nothing.
+        _toastTimer.Elapsed += (s, e) => InvokeAsync(() =>
         {
-            _showCopiedToast = false;
-            _toastTimer?.Dispose();
-            InvokeAsync(StateHasChanged);
-        };
+            ((IDisposable)s!).Dispose();
+            if (s == _toastTimer)
+            {
+                _showCopiedToast = false;
+                StateHasChanged();
+            }
+        });
         // The timer fires once; without this it would keep firing every 2000 ms.
         _toastTimer.AutoReset = false;
         _toastTimer.Start();

@@ -43,11 +43,8 @@ public class MarkdownEditorPage : ComponentBase
                   EnablePreview=""false""
                   UseToolbarContributors=""true"" />";
 
-    /// <summary>
-    /// The \n stays literal inside this verbatim string, so the displayed snippet shows the two
-    /// fields joined by a backslash-n on one line rather than on separate lines.
-    /// </summary>
-    private const string diffCodeBehind = @"private string _originalContent = ""..."";\nprivate string _suggestedContent = ""..."";";
+    private const string diffCodeBehind = @"private string _originalContent = ""..."";
+private string _suggestedContent = ""..."";";
 
     /// <summary>
     /// Diff review binds only the suggested side; OriginalValue is passed one way, so edits can

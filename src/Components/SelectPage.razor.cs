@@ -53,7 +53,8 @@ private List<StatusOption> _statusOptions = new()
 {
     new StatusOption { Value = ""active"", Label = ""Active"" },
     new StatusOption { Value = ""pending"", Label = ""Pending"" },
-    new StatusOption { Value = ""inactive"", Label = ""Inactive"" }
+    new StatusOption { Value = ""inactive"", Label = ""Inactive"" },
+    new StatusOption { Value = ""archived"", Label = ""Archived"" }
 };
 
 private class StatusOption
@@ -103,6 +104,8 @@ private class StatusOption
         <SbSelectOption TValue=""string"" Value=""apple"">Apple</SbSelectOption>
         <SbSelectOption TValue=""string"" Value=""banana"">Banana</SbSelectOption>
         <SbSelectOption TValue=""string"" Value=""cherry"">Cherry</SbSelectOption>
+        <SbSelectOption TValue=""string"" Value=""date"">Date</SbSelectOption>
+        <SbSelectOption TValue=""string"" Value=""elderberry"">Elderberry</SbSelectOption>
     </SbSimpleSelect>
 </SbFormField>";
 

@@ -19,6 +19,8 @@ namespace ValdeRa.VelneNix.Demo.DemoComponents
         private string? markdownContent;
         private string? error;
         private bool loading = true;
+        // Counts the loads, so a reply to a load that a newer one replaced is dropped.
+        private int request;
 
         [Parameter] public string? DocName { get; set; }
         
@@ -98,6 +100,7 @@ namespace ValdeRa.VelneNix.Demo.DemoComponents
             loading = true;
             error = null;
             markdownContent = null;
+            var current = ++request;
 
             try
             {
@@ -108,20 +111,20 @@ namespace ValdeRa.VelneNix.Demo.DemoComponents
                     ? "ValdeRa.VelneNix.Demo"
                     : ContentAssembly.Trim();
                 var url = new System.Uri(new System.Uri(Navigation.BaseUri), $"_content/{asm}/docs/{DocName.Trim()}.md");
-                var markdown = await Http.GetStringAsync(url).ConfigureAwait(false);
-                markdownContent = markdown;
+                var markdown = await Http.GetStringAsync(url);
+                if (current == request) markdownContent = markdown;
             }
             catch (System.Exception ex)
             {
                 // Any failure, including a non-success status, ends here; the exception message is
                 // shown to the reader as is.
-                error = "Could not load documentation: " + ex.Message;
+                if (current == request) error = "Could not load documentation: " + ex.Message;
             }
             finally
             {
                 // Runs on success and failure alike, so the loading note never stays up after the
-                // request ends.
-                loading = false;
+                // request ends. A request that a newer one replaced changes nothing.
+                if (current == request) loading = false;
             }
         }
     }
