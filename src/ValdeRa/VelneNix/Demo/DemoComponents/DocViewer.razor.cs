@@ -90,6 +90,7 @@ namespace ValdeRa.VelneNix.Demo.DemoComponents
 
         protected override async Task OnParametersSetAsync()
         {
+            var current = ++request;
             if (string.IsNullOrWhiteSpace(DocName))
             {
                 loading = false;
@@ -100,7 +101,6 @@ namespace ValdeRa.VelneNix.Demo.DemoComponents
             loading = true;
             error = null;
             markdownContent = null;
-            var current = ++request;
 
             try
             {
