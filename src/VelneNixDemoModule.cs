@@ -1,21 +1,22 @@
-using ValdeRa.VelneNix.Demo.Localization;
+using ValdeRa.EvlarelAbp.UI.Navigation;
+using ValdeRa.EvlarelAbp.UI.Routing;
+using ValdeRa.VelneNix.Demo.Menus;
+using Volo.Abp.Modularity;
 
-using Microsoft.Extensions.Localization;
+namespace ValdeRa.VelneNix.Demo;
 
-namespace ValdeRa.VelneNix.Demo {
-    [global::Volo.Abp.Modularity.DependsOnAttribute(typeof(global::ValdeRa.VelneNix.Demo.VelneNixDemoLocalizationModule))]
-    public class VelneNixDemoModule : global::Volo.Abp.Modularity.AbpModule
+[DependsOn(typeof(VelneNixDemoLocalizationModule))]
+public class VelneNixDemoModule : AbpModule
+{
+    public override void ConfigureServices(ServiceConfigurationContext context)
     {
-                        public override void ConfigureServices(global::Volo.Abp.Modularity.ServiceConfigurationContext context)
-                        {
-                            Configure<global::ValdeRa.EvlarelAbp.UI.Routing.EvlarelAbpRouterOptions>((global::ValdeRa.EvlarelAbp.UI.Routing.EvlarelAbpRouterOptions options) =>
-                            {
-                                options.AdditionalAssemblies.Add(typeof(global::ValdeRa.VelneNix.Demo.VelneNixDemoModule).Assembly);
-                            });
-                            Configure<global::ValdeRa.EvlarelAbp.UI.Navigation.EvlarelAbpNavigationOptions>((global::ValdeRa.EvlarelAbp.UI.Navigation.EvlarelAbpNavigationOptions options) =>
-                            {
-                                options.MenuContributors.Add(new global::ValdeRa.VelneNix.Demo.Menus.VelneNixDemoMenuContributor());
-                            });
-                        }
+        Configure<EvlarelAbpRouterOptions>(options =>
+        {
+            options.AdditionalAssemblies.Add(typeof(VelneNixDemoModule).Assembly);
+        });
+        Configure<EvlarelAbpNavigationOptions>(options =>
+        {
+            options.MenuContributors.Add(new VelneNixDemoMenuContributor());
+        });
     }
 }

@@ -230,8 +230,6 @@ public class BreadcrumbPage : ComponentBase
     {
         builder.OpenElement(0, "div");
         builder.OpenComponent<SbText>(1);
-        // The cast to SbSize? makes the boxed value's type a nullable SbSize rather than plain
-        // SbSize.
         builder.AddComponentParameter(2, "Size", (SbSize?)SbSize.Small);
         builder.AddComponentParameter(3, "Color", SbColor.Muted);
         builder.AddComponentParameter(4, "Style", "margin-bottom: var(--sb-space-2);");

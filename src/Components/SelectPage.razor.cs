@@ -194,7 +194,7 @@ private class StatusOption
             {
                 field.OpenComponent<SbSelect<StatusOption, string>>(0);
                 // The same list instance is handed to the select on every render.
-                field.AddComponentParameter(1, "Items", (IEnumerable<StatusOption>)_statusOptions);
+                field.AddComponentParameter(1, "Items", _statusOptions);
                 field.AddComponentParameter(2, "Id", "status");
                 field.AddComponentParameter(3, "Placeholder", "Select status");
                 // The casts give the lambdas the exact Func types the component parameters expect.

@@ -83,9 +83,8 @@ public class DataGridColumnFilterPage : ComponentBase
             layout.AddAttribute(24, "ExampleContent", (RenderFragment)(example =>
             {
                 example.OpenComponent<SbDataGrid<Employee>>(25);
-                // The cast hands the list over as the IEnumerable<Employee> parameter type. The
-                // grid reads whatever _employees holds at render time.
-                example.AddComponentParameter(26, "Items", (IEnumerable<Employee>)_employees);
+                // The grid reads whatever _employees holds at render time.
+                example.AddComponentParameter(26, "Items", _employees);
                 // Ids run from 1 to count with no repeats, so these keys are unique per row.
                 example.AddComponentParameter(27, "KeySelector", new Func<Employee, string>(e => e.Id.ToString()));
                 // With the 24 generated rows this gives 5 pages, and the last page holds 4 rows.

@@ -89,7 +89,7 @@ public class DataGridCompactPage : ComponentBase
             layout.AddAttribute(24, "ExampleContent", (RenderFragment)(example =>
             {
                 example.OpenComponent<SbDataGrid<Employee>>(25);
-                example.AddComponentParameter(26, "Items", (IEnumerable<Employee>)_employees);
+                example.AddComponentParameter(26, "Items", _employees);
                 example.AddComponentParameter(27, "Density", SbDataGridDensity.Compact);
                 example.AddComponentParameter(28, "Hoverable", true);
                 example.AddAttribute(29, "ChildContent", (RenderFragment)(columns =>

@@ -129,13 +129,13 @@ public class DataGridDetailPage : ComponentBase
             layout.AddAttribute(20, "ExampleContent", (RenderFragment)(example =>
             {
                 example.OpenComponent<SbDataGrid<Order>>(21);
-                example.AddComponentParameter(22, "Items", (IEnumerable<Order>)_orders);
+                example.AddComponentParameter(22, "Items", _orders);
                 // The key is a string from Id. It has to match the strings stored in
                 // _expandedRowKeys, since OnRowExpandChanged receives keys in this form.
                 example.AddComponentParameter(23, "KeySelector", new Func<Order, string>(o => o.Id.ToString()));
                 // The same set instance is passed on every render. The grid sees later changes
                 // only through the re-render that OnRowExpandChanged triggers.
-                example.AddComponentParameter(24, "ExpandedRowKeys", (IEnumerable<string>)_expandedRowKeys);
+                example.AddComponentParameter(24, "ExpandedRowKeys", _expandedRowKeys);
                 example.AddComponentParameter(25, "OnRowExpandChanged",
                     EventCallback.Factory.Create<(string Key, bool IsExpanded)>(this, OnRowExpandChanged));
                 // Runs once for each expanded order. The order parameter is the row item, so the

@@ -67,7 +67,7 @@ public class DataGridEmptyPage : ComponentBase
                 example.OpenComponent<SbDataGrid<Item>>(21);
                 // Passed as IEnumerable<Item> so the parameter type matches the grid's Items
                 // parameter. The list is never filled, so every render takes the empty path.
-                example.AddComponentParameter(22, "Items", (IEnumerable<Item>)_emptyItems);
+                example.AddComponentParameter(22, "Items", _emptyItems);
                 example.AddAttribute(23, "ChildContent", (RenderFragment)(columns =>
                 {
                     columns.OpenComponent<SbColumn<Item>>(24);

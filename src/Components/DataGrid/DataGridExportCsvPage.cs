@@ -106,7 +106,7 @@ public class DataGridExportCsvPage : ComponentBase
                     stack.OpenComponent<SbDataGrid<Employee>>(44);
                     // The list is created once in OnInitialized and never replaced, so the grid
                     // sees the same instance on every render.
-                    stack.AddComponentParameter(45, "Items", (IEnumerable<Employee>)_employees);
+                    stack.AddComponentParameter(45, "Items", _employees);
                     stack.AddComponentParameter(46, "KeySelector", new Func<Employee, string>(e => e.Id.ToString()));
                     // With 18 rows this gives pages of 5, 5, 5 and 3, so "current page" exports
                     // between 3 and 5 rows while "all" exports 18.

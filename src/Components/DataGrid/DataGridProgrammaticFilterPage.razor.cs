@@ -149,7 +149,7 @@ public class DataGridProgrammaticFilterPage : ComponentBase
     private void RenderGrid(RenderTreeBuilder builder)
     {
         builder.OpenComponent<SbDataGrid<Employee>>(0);
-        builder.AddComponentParameter(1, "Items", (IEnumerable<Employee>)_employees);
+        builder.AddComponentParameter(1, "Items", _employees);
         // The key is the Id as a string. Ids come from Enumerable.Range(1, count), so they are
         // unique and start at 1.
         builder.AddComponentParameter(2, "KeySelector", new Func<Employee, string>(e => e.Id.ToString()));

@@ -186,7 +186,7 @@ public class DataGridServerPage : ComponentBase
         _totalCount = total;
         // The provider runs synchronously over the list, so Task.FromResult wraps the result
         // without any real asynchronous work.
-        return Task.FromResult(new SbDataResponse<ServerItem>(items, (long)total));
+        return Task.FromResult(new SbDataResponse<ServerItem>(items, total));
     }
 
     private async Task OnPageIndexChanged(int newIndex)
@@ -284,7 +284,7 @@ public class DataGridSelectionPage : ComponentBase
                 example.AddAttribute(27, "ChildContent", new RenderFragment(stack =>
                 {
                     stack.OpenComponent<SbDataGrid<Product>>(28);
-                    stack.AddComponentParameter(29, "Items", (IEnumerable<Product>)_products);
+                    stack.AddComponentParameter(29, "Items", _products);
                     // Name is the row key, so product names must be unique. Two rows with the same
                     // name would share one key in the IReadOnlySet<string> of selected keys.
                     stack.AddComponentParameter(30, "KeySelector", new Func<Product, string>(p => p.Name));

@@ -178,8 +178,7 @@ else
         else
         {
             builder.OpenComponent<SbDataGrid<Employee>>(39);
-            // The cast selects the generic parameter type SbDataGrid expects for Items.
-            builder.AddComponentParameter(40, "Items", (IEnumerable<Employee>)_largeDataset);
+            builder.AddComponentParameter(40, "Items", _largeDataset);
             // Row key is the Id as text. Ids run from 1 to count, so they are unique.
             builder.AddComponentParameter(41, "KeySelector", (Func<Employee, string>)(e => e.Id.ToString()));
             builder.AddComponentParameter(42, "VirtualizationEnabled", true);
@@ -253,8 +252,7 @@ else
 
         // Task.Run moves list construction off the render thread so the UI is not blocked while it
         // runs.
-        var data = await Task.Run(() => GenerateEmployees(10000));
-        _largeDataset = data;
+        _largeDataset = await Task.Run(() => GenerateEmployees(10000));
         _isLargeDatasetLoading = false;
         // InvokeAsync brings the re-render back onto the renderer's synchronization context after
         // the awaited background work.
