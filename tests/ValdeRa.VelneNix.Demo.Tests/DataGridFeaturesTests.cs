@@ -6,7 +6,7 @@ using Xunit;
 
 namespace ValdeRa.VelneNix.Demo.Tests;
 
-/// <summary>Data grid pages, part 2: filtering, inline editing, detail rows, virtualization and CSV export.</summary>
+/// <summary>Data grid features: filtering, inline editing, detail rows, virtualization and CSV export.</summary>
 public class DataGridFeaturesTests
 {
     private const string Script = "./_content/ValdeRa.VelneNix/velnenix.js";
